@@ -162,9 +162,7 @@ namespace GUI
 
         public override int GetHashCode()
         {
-            // Uses reference identity, so two Url objects that Equals treats as equal can still
-            // get different hash codes in a dictionary or set.
-            return base.GetHashCode();
+            return m_uri.ToString().GetHashCode();
         }
 
         public override bool Equals(object obj)
