@@ -109,8 +109,8 @@ namespace GUI
 		#endregion Network Properties
 
 		/// <summary>
-		/// Keyed by user, so each user has at most one device; Dictionary.Add throws
-		/// ArgumentException for a user already present.
+		/// Keyed by user, so each user has at most one device; adding another device for a user
+		/// replaces the one held.
 		/// </summary>
 		private Dictionary<pp_User, pp_MobileServiceHost> m_mapUserToMobileDevice;
 		private bool m_bShowNotifications = true;
@@ -119,20 +119,19 @@ namespace GUI
 		{
 			foreach ( pp_MobileServiceHost device in devices )
 			{
-				m_mapUserToMobileDevice.Add( user, device );
+				m_mapUserToMobileDevice[ user ] = device;
 			}
 			return m_mapUserToMobileDevice.Count;
 		}
 
 		/// <summary>
-		/// Users before a duplicate stay added when Add throws; returns the total entry count, not
-		/// the number added here.
+		/// Returns the total entry count, not the number added here.
 		/// </summary>
 		public int AddMobileDevice( pp_MobileServiceHost device, pp_User[] users )
 		{
 			foreach ( pp_User user in users )
 			{
-				m_mapUserToMobileDevice.Add( user, device );
+				m_mapUserToMobileDevice[ user ] = device;
 			}
 			return m_mapUserToMobileDevice.Count;
 		}

@@ -78,10 +78,11 @@ namespace GUI.Tests
 
 			pp_User alice = new pp_User( "alice" );
 			pp_MobileServiceHost phone = new pp_MobileServiceHost( "phone" );
-			Assert.Equal( 1, host.AddUser( alice, new pp_MobileServiceHost[] { phone } ) );
-			Assert.Equal( 2, host.AddMobileDevice( phone, new pp_User[] { new pp_User( "bob" ) } ) );
+			pp_MobileServiceHost tablet = new pp_MobileServiceHost( "tablet" );
+			Assert.Equal( 1, host.AddUser( alice, new pp_MobileServiceHost[] { phone, tablet } ) );
+			Assert.Same( tablet, host.User2MobileDeviceMap[ alice ] );
+			Assert.Equal( 2, host.AddMobileDevice( phone, new pp_User[] { new pp_User( "bob" ), alice } ) );
 			Assert.Same( phone, host.User2MobileDeviceMap[ alice ] );
-			Assert.Throws<ArgumentException>( () => host.AddMobileDevice( phone, new pp_User[] { alice } ) );
 		}
 	}
 }
