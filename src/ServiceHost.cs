@@ -97,11 +97,10 @@ namespace GUI
 			{
 				// Out-of-range values are ignored and the old value kept, so port 80 leaves Port
 				// at 0 while 8080 is stored.
-				int iPort = value;
 				// ensure it is not system port
-				if ( iPort >= 1024 && iPort <= 49151 ) // http://www.iana.org/assignments/port-numbers
+				if ( value >= 1024 && value <= 49151 ) // http://www.iana.org/assignments/port-numbers
 				{
-					m_iPort = iPort;
+					m_iPort = value;
 				}
 			}
 		}
