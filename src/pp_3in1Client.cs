@@ -13,7 +13,7 @@ namespace GUI
         {
             // Prints an empty mode while the field still holds -1, meaning no valid mode was ever
             // assigned.
-            return "PROFILE | account(" + AccountName + ") guid(" + m_strGuidShort + ") PpProfilingMode(" + ((int)m_profilingMode == -1 ? "" : "" + (PpProfilingMode)m_profilingMode) + ")";
+            return "PROFILE | account(" + AccountName + ") guid(" + m_strGuidShort + ") PpProfilingMode(" + (m_profilingMode == -1 ? "" : "" + (PpProfilingMode)m_profilingMode) + ")";
         }
 
         private Guid m_guid = Guid.Empty;
